@@ -19,7 +19,7 @@ namespace ConsultantNumberSaver {
             var consultantNumber = Context.Parameters["consultantNumber"];
             // Only 3 to 10 ASCII digits pass, e.g. "123" or "1234567890"; "12", "١٢٣" or
             // "12a" throw and abort setup.
-            var matches = Regex.Match(consultantNumber, "^[0-9]{3,10}$");
+            var matches = Regex.Match(consultantNumber ?? "", "^[0-9]{3,10}$");
             if (!matches.Success) {
                 throw new Exception("Bitte gib eine gültige DATEV Beraternummer ein. Diese muss numerisch zwischen 3 und 10 Zeichen liegen");
             }
@@ -35,7 +35,7 @@ namespace ConsultantNumberSaver {
             config.AppSettings.Settings["consultantNumber"].Value = consultantNumber;
             config.Save(ConfigurationSaveMode.Modified, true);
 
-            var controller = new ServiceController("Cloud Gateway Connection Service");
+            using var controller = new ServiceController("Cloud Gateway Connection Service");
             // A running service is stopped and awaited first so Start sees the new number; Start
             // on a running service would fail.
             if (controller.Status == ServiceControllerStatus.Running) {

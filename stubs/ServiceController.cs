@@ -4,7 +4,7 @@ using System.IO;
 namespace System.ServiceProcess {
     public enum ServiceControllerStatus { Stopped = 1, Running = 4 }
 
-    public class ServiceController {
+    public class ServiceController : ComponentModel.Component {
         readonly string lockFile;
 
         public ServiceController(string name) => lockFile = name + ".lock";

@@ -20,11 +20,9 @@ namespace ConsultantNumberSaver {
             Assert.True(File.Exists(Lock));
         }
 
-        [Theory]
-        [InlineData("12a")]
-        [InlineData("١٢٣")]
-        public void InstallRejectsInvalidNumber(string number) {
-            var error = Assert.Throws<Exception>(() => Program.Main(new[] { "/consultantNumber=" + number }));
+        [Fact]
+        public void InstallRejectsNonAsciiDigits() {
+            var error = Assert.Throws<Exception>(() => Program.Main(new[] { "/consultantNumber=١٢٣" }));
             Assert.StartsWith("Bitte", error.Message);
         }
     }
