@@ -19,8 +19,8 @@ namespace ConsultantNumberSaver {
             var consultantNumber = Context.Parameters["consultantNumber"];
             // Only 3 to 10 ASCII digits pass, e.g. "123" or "1234567890"; "12", "١٢٣" or
             // "12a" throw and abort setup.
-            var matches = Regex.Match(consultantNumber ?? "", "^[0-9]{3,10}$");
-            if (!matches.Success) {
+            var match = Regex.Match(consultantNumber ?? "", "^[0-9]{3,10}$");
+            if (!match.Success) {
                 throw new Exception("Bitte gib eine gültige DATEV Beraternummer ein. Diese muss numerisch zwischen 3 und 10 Zeichen liegen");
             }
 
